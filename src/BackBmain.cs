@@ -59,7 +59,7 @@ public class BackBmain : MonoBehaviour {
 	public IEnumerator ShowPlay (){
 		// Blur goes off before the buttons come back; MainOpt turns it on.
 		blurEffectObj.SetActive(false);
-		optionsMain.SetActive(true);
+		optionsMain.SetActive(false);
 		playGame.GetComponent<Animation>().Play("m2");
 		yield return new WaitForSeconds(anim.clip.length);
 		print ("Animation 2 Done");
