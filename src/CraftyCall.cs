@@ -145,8 +145,9 @@ public class CraftyCall : MonoBehaviour {
 		
 		} else CraftyStatus = 0;
 
-		// The process reference is dropped once idle; the process itself is not waited on here.
-		if ((CraftyStatus == 0)&&(pCrafty != null )) pCrafty = null;
+		// The process object is disposed once idle, freeing its handle; the process itself is not
+		// waited on here.
+		if ((CraftyStatus == 0)&&(pCrafty != null )) { pCrafty.Dispose(); pCrafty = null; }
 	}
 	
 	public void LetNow3D(){
