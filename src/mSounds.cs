@@ -4,7 +4,7 @@ public class mSounds : MonoBehaviour {
 	public Texture2D soundTextEn;
 	public Texture2D soundTextDis;
 	public GUITexture soundGUI;
-	public object enableSounds;
+	public int enableSounds;
 	public AudioSource sounds;
 	// Use this for initialization
 	public void Start () {	
@@ -12,9 +12,8 @@ public class mSounds : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		// The int is boxed, so the check below compares against a boxed 1.
 		enableSounds = PlayerPrefs.GetInt("Sounds");
-		if (System.Object.Equals(enableSounds, 1)){
+		if (enableSounds == 1){
 			soundGUI.GetComponent<GUITexture>().texture = soundTextEn;
 		}else{
 			soundGUI.GetComponent<GUITexture>().texture = soundTextDis;
@@ -23,7 +22,7 @@ public class mSounds : MonoBehaviour {
 	
 	public void OnMouseDown(){
 		// Any nonzero value counts as on here, while Update shows the on icon only for exactly 1.
-		if (System.Convert.ToBoolean(enableSounds)){
+		if (enableSounds != 0){
 			soundGUI.GetComponent<GUITexture>().texture = soundTextDis;
 			PlayerPrefs.SetInt("Sounds",0);
 		}else{
