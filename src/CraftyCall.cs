@@ -158,7 +158,7 @@ public class CraftyCall : MonoBehaviour {
 	/// Strength "3" gives CraftyStN 2; a non-numeric string throws.
 	/// </summary>
 	public void SetDeepLevel(string strength){
-		CraftyStN = 0 + (System.Convert.ToInt32(strength) -1);
+		CraftyStN = System.Convert.ToInt32(strength) -1;
 	}
 
 	public void SetRequestFEN(string FENs){
