@@ -39,26 +39,26 @@ public class MainOpt : MonoBehaviour {
 	/// </summary>
 	public void OnMouseDown(){
 		PlayerPrefs.SetInt("GameState", 1);
-		StartCoroutine(PlayFunc());
-	}
-	
-	/// <summary>
-	/// Plays the func.
-	/// </summary>
-	/// <returns>The func.</returns>
-	public IEnumerator PlayFunc (){
-		soundBut.GetComponent<AudioSource>().Play();
-		anim.Play("optoff");
-		yield return new WaitForSeconds(anim.clip.length);
-		print("Animation Done");
 		StartCoroutine(OptHide());
 	}
 	
 	/// <summary>
-	/// Hides the opt.
+	/// Hides the options button.
 	/// </summary>
-	/// <returns>The opt.</returns>
-	public IEnumerator OptHide () {
+	/// <returns>The hide.</returns>
+	public IEnumerator OptHide (){
+		soundBut.GetComponent<AudioSource>().Play();
+		anim.Play("optoff");
+		yield return new WaitForSeconds(anim.clip.length);
+		print("Animation Done");
+		StartCoroutine(PlayHide());
+	}
+	
+	/// <summary>
+	/// Hides the play button.
+	/// </summary>
+	/// <returns>The hide.</returns>
+	public IEnumerator PlayHide () {
 		// Plays each button's default clip rather than a named one.
 		playGame.GetComponent<Animation>().Play();
 		yield return new WaitForSeconds(anim.clip.length);
